@@ -1,0 +1,45 @@
+using System;
+using Zalvotia.Ics.Roller.Enums;
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.AsphaltMixingStation.Clients.Ctos
+{
+    /// <summary>
+    /// A recipe shape without audit fields and without AutoSettings or ClientName. Keep its numeric
+    /// fields in step with the recipe DTOs.
+    /// </summary>
+    [Serializable]
+    public class AsphaltMixingStationClientRecipeCto : EntityDto<Guid>
+    {
+        public Guid ClientId { get; set; }
+        public string Recipe { get; set; }
+        public RollerLayerIndex LayerIndex { get; set; }
+        public double MaxAsphaltContent { get; set; }
+        public double MinAsphaltContent { get; set; }
+        public double MaxRollerTemperature { get; set; }
+        public double MinRollerTemperature { get; set; }
+
+        public double YouShiBi { get; set; }
+        public double YouShiBiFC { get; set; }
+        public double YouShiBiFZ { get; set; }
+        public double YouShiBiFG { get; set; }
+        public double YouShiBiC { get; set; }
+        public double YouShiBiZ { get; set; }
+        public double YouShiBiG { get; set; }
+
+        public double GuLiaoFC { get; set; }
+        public double GuLiaoFZ { get; set; }
+        public double GuLiaoFG { get; set; }
+        public double GuLiaoC { get; set; }
+        public double GuLiaoZ { get; set; }
+        public double GuLiaoG { get; set; }
+
+        public double KuangFenFC { get; set; }
+        public double KuangFenFZ { get; set; }
+        public double KuangFenFG { get; set; }
+        public double KuangFenC { get; set; }
+        public double KuangFenZ { get; set; }
+        public double KuangFenG { get; set; }
+        public string Remark { get; set; }
+    }
+}
