@@ -1,9 +1,5 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
-using Volo.Abp;
 using Volo.Abp.Authorization.Permissions;
 using Volo.Abp.Modularity;
 using Volo.Abp.SimpleStateChecking;
@@ -19,24 +15,11 @@ namespace Zalvotia.Ics.AsphaltMixingStation
 
     public class DefinitionTests
     {
-        private static IAbpApplicationWithInternalServiceProvider Start(string enableModule)
-        {
-            var settings = new Dictionary<string, string> { ["Abp:Telemetry:IsEnabled"] = "false" };
-            if (enableModule != null)
-            {
-                settings["Features:Ics.AsphaltMixingStation.EnableModule"] = enableModule;
-            }
-            var app = AbpApplicationFactory.Create<ContractsTestModule>(options =>
-                options.Services.ReplaceConfiguration(new ConfigurationBuilder().AddInMemoryCollection(settings).Build()));
-            app.Initialize();
-            return app;
-        }
-
         [Fact]
         public async Task Permissions_are_defined_and_follow_the_EnableModule_feature()
         {
-            using var app = Start(null);
-            var group = app.ServiceProvider.GetRequiredService<PermissionDefinitionManager>()
+            using var app = TestApplication.Start<ContractsTestModule>();
+            var group = app.Get<PermissionDefinitionManager>()
                 .GetGroup(AsphaltMixingStationPermissions.GroupName);
             var all = group.GetPermissionsWithChildren();
 
@@ -59,12 +42,12 @@ namespace Zalvotia.Ics.AsphaltMixingStation
             Assert.All(all, p => Assert.IsType<AsphaltMixingStationEnableSimpleStateChecker>(Assert.Single(p.StateCheckers)));
 
             var client = all[1];
-            Assert.False(await app.ServiceProvider.GetRequiredService<ISimpleStateCheckerManager<PermissionDefinition>>().IsEnabledAsync(client));
+            Assert.False(await app.Get<ISimpleStateCheckerManager<PermissionDefinition>>().IsEnabledAsync(client));
 
-            using var enabled = Start("true");
-            var child = enabled.ServiceProvider.GetRequiredService<PermissionDefinitionManager>()
+            using var enabled = TestApplication.Start<ContractsTestModule>((TestApplication.EnableModule, "true"));
+            var child = enabled.Get<PermissionDefinitionManager>()
                 .GetOrNull(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewGJ);
-            Assert.True(await enabled.ServiceProvider.GetRequiredService<ISimpleStateCheckerManager<PermissionDefinition>>().IsEnabledAsync(child));
+            Assert.True(await enabled.Get<ISimpleStateCheckerManager<PermissionDefinition>>().IsEnabledAsync(child));
         }
     }
 }
