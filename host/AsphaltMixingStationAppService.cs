@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Authorization.Permissions;
+using Zalvotia.Ics.AsphaltMixingStation.Records;
 
 namespace Zalvotia.Ics.AsphaltMixingStation
 {
@@ -52,6 +53,27 @@ namespace Zalvotia.Ics.AsphaltMixingStation
             var totalCount = await sorted.LongCountAsync();
             var entities = await sorted.Skip(input.SkipCount).Take(input.MaxResultCount).ToListAsync();
             return new PagedResultDto<TDto>(totalCount, entities.Select(map).ToList());
+        }
+
+        /// <summary>
+        /// The records of one client and between two times, each only when given.
+        /// </summary>
+        protected IQueryable<AsphaltMixingStationRecord> GetRecords(Guid? clientId, DateTime? startTime, DateTime? endTime)
+        {
+            return Db.Records
+                .WhereIf(clientId.HasValue, r => r.ClientId == clientId)
+                .WhereIf(startTime.HasValue, r => r.RecordTime >= startTime)
+                .WhereIf(endTime.HasValue, r => r.RecordTime <= endTime);
+        }
+
+        /// <summary>
+        /// The sum of record Qty for each period (the start of which truncate gives) since the given
+        /// time that has records, oldest first.
+        /// </summary>
+        protected async Task<List<(DateTime Time, double Qty)>> SumQtyAsync(DateTime since, Func<DateTime, DateTime> truncate)
+        {
+            var records = await Db.Records.Where(r => r.RecordTime >= since).Select(r => new { r.RecordTime, r.Qty }).ToListAsync();
+            return records.GroupBy(r => truncate(r.RecordTime)).OrderBy(g => g.Key).Select(g => (g.Key, g.Sum(r => r.Qty))).ToList();
         }
     }
 }

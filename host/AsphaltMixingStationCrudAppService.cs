@@ -9,13 +9,14 @@ using Volo.Abp.Authorization.Permissions;
 namespace Zalvotia.Ics.AsphaltMixingStation
 {
     /// <summary>
-    /// Get, paged list, all-list, create, update and delete of a named entity, each guarded by its
-    /// policy name (none when null). Lists are sorted by Name unless the input says otherwise.
+    /// Adds all-list, create, update and delete of a named entity, each guarded by its policy name
+    /// (none when null). Lists are sorted by Name.
     /// </summary>
-    public abstract class AsphaltMixingStationCrudAppService<TEntity, TDto, TCreateUpdateInput> : AsphaltMixingStationAppService
+    public abstract class AsphaltMixingStationCrudAppService<TEntity, TDto, TCreateUpdateInput>
+        : AsphaltMixingStationReadOnlyAppService<TEntity, TDto, PagedAndSortedResultRequestDto>
         where TEntity : class
     {
-        protected virtual string GetPolicyName => null;
+        protected override string DefaultSorting => "Name";
         protected virtual string CreatePolicyName => null;
         protected virtual string UpdatePolicyName => null;
         protected virtual string DeletePolicyName => null;
@@ -25,21 +26,8 @@ namespace Zalvotia.Ics.AsphaltMixingStation
         {
         }
 
-        protected abstract TDto MapToDto(TEntity entity);
         protected abstract TEntity MapToEntity(TCreateUpdateInput input);
         protected abstract void MapToEntity(TCreateUpdateInput input, TEntity entity);
-
-        public async Task<TDto> GetAsync(Guid id)
-        {
-            await CheckPolicyAsync(GetPolicyName);
-            return MapToDto(await GetEntityByIdAsync<TEntity>(id));
-        }
-
-        public async Task<PagedResultDto<TDto>> GetListAsync(PagedAndSortedResultRequestDto input)
-        {
-            await CheckPolicyAsync(GetPolicyName);
-            return await GetPagedListAsync(Db.Set<TEntity>(), input, "Name", MapToDto);
-        }
 
         public async Task<ListResultDto<TDto>> GetAllListAsync()
         {

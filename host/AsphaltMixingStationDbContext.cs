@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Zalvotia.Ics.AsphaltMixingStation.Alarms;
 using Zalvotia.Ics.AsphaltMixingStation.Clients;
+using Zalvotia.Ics.AsphaltMixingStation.Records;
 
 namespace Zalvotia.Ics.AsphaltMixingStation
 {
@@ -11,6 +12,8 @@ namespace Zalvotia.Ics.AsphaltMixingStation
     {
         public DbSet<AsphaltMixingStationAlarmSetting> AlarmSettings { get; set; }
         public DbSet<AsphaltMixingStationClient> Clients { get; set; }
+        public DbSet<AsphaltMixingStationRecord> Records { get; set; }
+        public DbSet<AsphaltMixingStationDetail> Details { get; set; }
 
         public AsphaltMixingStationDbContext(DbContextOptions<AsphaltMixingStationDbContext> options) : base(options)
         {

@@ -3,6 +3,8 @@ using Zalvotia.Ics.AsphaltMixingStation.Alarms;
 using Zalvotia.Ics.AsphaltMixingStation.Alarms.Dtos;
 using Zalvotia.Ics.AsphaltMixingStation.Clients;
 using Zalvotia.Ics.AsphaltMixingStation.Clients.Dtos;
+using Zalvotia.Ics.AsphaltMixingStation.Records;
+using Zalvotia.Ics.AsphaltMixingStation.Records.Dtos;
 
 namespace Zalvotia.Ics.AsphaltMixingStation
 {
@@ -19,5 +21,10 @@ namespace Zalvotia.Ics.AsphaltMixingStation
         public partial AsphaltMixingStationClientDto Map(AsphaltMixingStationClient entity);
         public partial AsphaltMixingStationClient Map(CreateUpdateAsphaltMixingStationClientDto input);
         public partial void Map(CreateUpdateAsphaltMixingStationClientDto input, AsphaltMixingStationClient entity);
+
+        public partial AsphaltMixingStationRecordDto Map(AsphaltMixingStationRecord entity);
+        public partial void Map(CloseAsphaltMixingStationRecordDto input, AsphaltMixingStationRecord entity);
+
+        public partial AsphaltMixingStationDetailDto Map(AsphaltMixingStationDetail entity);
     }
 }

@@ -44,19 +44,11 @@ namespace Volo.Abp.Authorization.Permissions
 
     public class PermissionGroupDefinition
     {
-        public string Name { get; }
-        public LocalizableString DisplayName { get; }
         public List<PermissionDefinition> Permissions { get; } = new();
-
-        public PermissionGroupDefinition(string name, LocalizableString displayName)
-        {
-            Name = name;
-            DisplayName = displayName;
-        }
 
         public PermissionDefinition AddPermission(string name, LocalizableString displayName = null)
         {
-            var permission = new PermissionDefinition(name, displayName);
+            var permission = new PermissionDefinition(name);
             Permissions.Add(permission);
             return permission;
         }
@@ -70,19 +62,17 @@ namespace Volo.Abp.Authorization.Permissions
     public class PermissionDefinition : IHasSimpleStateCheckers<PermissionDefinition>
     {
         public string Name { get; }
-        public LocalizableString DisplayName { get; }
         public List<PermissionDefinition> Children { get; } = new();
         public List<ISimpleStateChecker<PermissionDefinition>> StateCheckers { get; } = new();
 
-        public PermissionDefinition(string name, LocalizableString displayName)
+        public PermissionDefinition(string name)
         {
             Name = name;
-            DisplayName = displayName;
         }
 
         public PermissionDefinition AddChild(string name, LocalizableString displayName = null)
         {
-            var child = new PermissionDefinition(name, displayName);
+            var child = new PermissionDefinition(name);
             Children.Add(child);
             return child;
         }
@@ -106,7 +96,7 @@ namespace Volo.Abp.Authorization.Permissions
 
         public PermissionGroupDefinition AddGroup(string name, LocalizableString displayName = null)
         {
-            return _groups[name] = new PermissionGroupDefinition(name, displayName);
+            return _groups[name] = new PermissionGroupDefinition();
         }
 
         public PermissionGroupDefinition GetGroup(string name)

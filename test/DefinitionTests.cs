@@ -23,21 +23,9 @@ namespace Zalvotia.Ics.AsphaltMixingStation
                 .GetGroup(AsphaltMixingStationPermissions.GroupName);
             var all = group.GetPermissionsWithChildren();
 
-            Assert.Equal(new[]
-            {
-                AsphaltMixingStationPermissions.Home.Default,
-                AsphaltMixingStationPermissions.AsphaltMixingStationClient.Default,
-                AsphaltMixingStationPermissions.AsphaltMixingStationClient.Create,
-                AsphaltMixingStationPermissions.AsphaltMixingStationClient.Update,
-                AsphaltMixingStationPermissions.AsphaltMixingStationClient.Delete,
-                AsphaltMixingStationPermissions.AsphaltMixingStationClient.Recipe,
-                AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default,
-                AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.Default,
-                AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewCJ,
-                AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewZJ,
-                AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewGJ,
-                AsphaltMixingStationPermissions.AsphaltMixingStationReport.DetailReport
-            }, all.Select(p => p.Name));
+            // Every name of the module but the group's and the alarm setting's, which Define leaves out.
+            Assert.Equal(AsphaltMixingStationPermissions.GetAll().Where(n => n.Contains('.') && !n.Contains("AlarmSetting")).OrderBy(n => n),
+                all.Select(p => p.Name).OrderBy(n => n));
             Assert.Equal(5, group.Permissions.Count);
             Assert.All(all, p => Assert.IsType<AsphaltMixingStationEnableSimpleStateChecker>(Assert.Single(p.StateCheckers)));
 
