@@ -27,7 +27,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
 
         public async Task<List<AsphaltMixingStationDetailDto>> GetAllListAsync(Guid recordId)
         {
-            await CheckPolicyAsync(AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default);
+            await CheckPolicyAsync(GetPolicyName);
             var details = await Db.Details.Where(d => d.RecordId == recordId).OrderBy(d => d.Index).ToListAsync();
             return details.Select(Mapper.Map).ToList();
         }

@@ -30,7 +30,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
 
         public async Task<AsphaltMixingStationRecordQtyReportDto> GetQtyReportAsync()
         {
-            await CheckPolicyAsync(AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default);
+            await CheckPolicyAsync(GetPolicyName);
             return new AsphaltMixingStationRecordQtyReportDto
             {
                 All = await Db.Records.CountAsync(),
@@ -40,7 +40,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
 
         public async Task<AsphaltMixingStationRecordPriceReportDto> GetPriceReportAsync(DateTime startTime, DateTime endTime)
         {
-            await CheckPolicyAsync(AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default);
+            await CheckPolicyAsync(GetPolicyName);
             var records = GetRecords(null, startTime, endTime);
             return new AsphaltMixingStationRecordPriceReportDto
             {
@@ -52,7 +52,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Records
 
         public async Task<List<AsphaltMixingStationRecordDayReportDto>> GetDayReportListAsync()
         {
-            await CheckPolicyAsync(AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default);
+            await CheckPolicyAsync(GetPolicyName);
             var days = await SumQtyAsync(DateTime.Today.AddDays(-29), t => t.Date);
             return days.Select(d => new AsphaltMixingStationRecordDayReportDto { Day = d.Time, Qty = d.Qty }).ToList();
         }
