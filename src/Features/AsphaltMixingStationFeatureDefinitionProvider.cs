@@ -18,7 +18,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Features
             // Defaults to "False", so the module stays off for a tenant until the switch is turned
             // on. Client visibility lets the UI hide menus, and host availability lets the host
             // use the module too.
-            var myFeature1 = group.AddFeature(AsphaltMixingStationFeatures.EnableModule, defaultValue: false.ToString(), displayName: L("Feature:EnableModule"), description: L("Feature:EnableModuleDescription"), valueType: new ToggleStringValueType(), isVisibleToClients: true, isAvailableToHost: true);
+            group.AddFeature(AsphaltMixingStationFeatures.EnableModule, defaultValue: false.ToString(), displayName: L("Feature:EnableModule"), description: L("Feature:EnableModuleDescription"), valueType: new ToggleStringValueType(), isVisibleToClients: true, isAvailableToHost: true);
         }
         private static LocalizableString L(string name)
         {

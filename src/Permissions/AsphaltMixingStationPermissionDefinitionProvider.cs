@@ -33,18 +33,18 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Permissions
         {
             var myGroup = context.AddGroup(AsphaltMixingStationPermissions.GroupName, L("Permission:AsphaltMixingStation"));
 
-            var myPermission1 = myGroup.AddPermission(AsphaltMixingStationPermissions.Home.Default, L("Permission:Home"));
-            var myPermission2 = myGroup.AddPermission(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Default, L("Permission:AsphaltMixingStationClient"));
-            myPermission2.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Create, L("Permission:Create"));
-            myPermission2.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Update, L("Permission:Update"));
-            myPermission2.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Delete, L("Permission:Delete"));
-            myPermission2.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Recipe, L("Permission:AsphaltMixingStationClientRecipe"));
+            myGroup.AddPermission(AsphaltMixingStationPermissions.Home.Default, L("Permission:Home"));
+            var clientPermission = myGroup.AddPermission(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Default, L("Permission:AsphaltMixingStationClient"));
+            clientPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Create, L("Permission:Create"));
+            clientPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Update, L("Permission:Update"));
+            clientPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Delete, L("Permission:Delete"));
+            clientPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationClient.Recipe, L("Permission:AsphaltMixingStationClientRecipe"));
             // A top-level entry with no children.
             myGroup.AddPermission(AsphaltMixingStationPermissions.AsphaltMixingStationRecord.Default, L("Permission:AsphaltMixingStationRecord"));
-            var myPermission3 = myGroup.AddPermission(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.Default, L("Permission:AsphaltMixingStationAlarmRecord"));
-            myPermission3.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewCJ, L("Permission:AsphaltMixingStationAlarmRecordViewCJ"));
-            myPermission3.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewZJ, L("Permission:AsphaltMixingStationAlarmRecordViewZJ"));
-            myPermission3.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewGJ, L("Permission:AsphaltMixingStationAlarmRecordViewGJ"));
+            var alarmRecordPermission = myGroup.AddPermission(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.Default, L("Permission:AsphaltMixingStationAlarmRecord"));
+            alarmRecordPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewCJ, L("Permission:AsphaltMixingStationAlarmRecordViewCJ"));
+            alarmRecordPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewZJ, L("Permission:AsphaltMixingStationAlarmRecordViewZJ"));
+            alarmRecordPermission.AddChild(AsphaltMixingStationPermissions.AsphaltMixingStationAlarmRecord.ViewGJ, L("Permission:AsphaltMixingStationAlarmRecordViewGJ"));
             // The report permission is registered with its full constant, e.g.
             // "AsphaltMixingStation.AsphaltMixingStationReport.DetailReport". The report's own
             // Default constant is private and is not registered as a permission.
