@@ -17,8 +17,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Features
         /// </summary>
         public static string[] GetAll()
         {
-            string[] allNames = ReflectionHelper.GetPublicConstantsRecursively(typeof(AsphaltMixingStationFeatures));
-            return allNames;
+            return ReflectionHelper.GetPublicConstantsRecursively(typeof(AsphaltMixingStationFeatures));
         }
     }
 }

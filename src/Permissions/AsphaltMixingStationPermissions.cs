@@ -16,8 +16,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation.Permissions
         /// </summary>
         public static string[] GetAll()
         {
-            string[] allNames = ReflectionHelper.GetPublicConstantsRecursively(typeof(AsphaltMixingStationPermissions));
-            return allNames;
+            return ReflectionHelper.GetPublicConstantsRecursively(typeof(AsphaltMixingStationPermissions));
         }
 
         public class Home
