@@ -5,6 +5,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp;
 using Volo.Abp.Modularity;
+using Zalvotia.Ics.AsphaltMixingStation.Features;
 
 namespace Zalvotia.Ics.AsphaltMixingStation
 {
@@ -13,7 +14,7 @@ namespace Zalvotia.Ics.AsphaltMixingStation
     /// </summary>
     public static class TestApplication
     {
-        public const string EnableModule = "Features:Ics.AsphaltMixingStation.EnableModule";
+        public const string EnableModule = "Features:" + AsphaltMixingStationFeatures.EnableModule;
 
         public static IAbpApplicationWithInternalServiceProvider Start<TModule>(params (string Key, string Value)[] settings)
             where TModule : IAbpModule
